@@ -36,7 +36,7 @@ public class Dusman : MonoBehaviour
             // Each bullet hit takes one point, so the default 3 means three hits.
             dusmanCan-=1;
         }
-        if(collision.gameObject.CompareTag("Mermi")&& dusmanCan<=0)
+        if(collision.gameObject.CompareTag("Mermi")&& dusmanCan==0)
         {
            Destroy(gameObject); 
            // The score counts only bullet kills; enemies that die by touching the player never add

@@ -89,6 +89,9 @@ public class OyunTest
         {
             Input.held.Add("Fire1");
             Kare(1);
+            // The third hit is two bullets in one frame; the enemy scores once.
+            if (vurus == 3)
+                Oyuncu.GetComponent<Ates>().Shoot();
             Input.held.Clear();
             Kare(150);
             Assert.Equal(vurus < 3, Engine.objects.Contains(dusman));
